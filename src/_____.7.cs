@@ -1,6 +1,5 @@
 using System.Collections;
 using UnityEngine;
-using UnityEngine.U2D;
 
 /// <summary>
 /// 会插值飞到一定距离处- 碰到物体或一定生命周期就爆炸

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Bmob;
 
 public class 测试 : MonoBehaviour
 {
