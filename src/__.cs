@@ -63,6 +63,12 @@ public class 操作 : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
+        if (游戏设置.平台 == 发布平台.PC)
+        {
+            //键盘方向; 旋转方向朝移动方向(机头为up), 松开时保持
+            移动方向 = new Vector3(Input.GetAxisRaw("Horizontal"), Input.GetAxisRaw("Vertical"), 0);
+            if (移动方向 != Vector3.zero) { 旋转方向 = new Vector3(0, 0, Mathf.Atan2(-移动方向.x, 移动方向.y) * Mathf.Rad2Deg); }
+        }
         if (是否移动 == 0) { 移动(); }
         //角色固定在Z轴上为0的位置
         player.position -= new Vector3(0, 0, player.position.z);

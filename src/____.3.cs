@@ -147,6 +147,7 @@ public class 玩家状态 : MonoBehaviour
         //武器槽重载
         武器槽.主武器槽 = new List<武器槽>();
         武器槽.僚机武器槽 = new List<武器槽>();
+        验证系统.初始化();//验证重载
     }
 
     /// <summary>
@@ -271,7 +272,7 @@ public class 玩家状态 : MonoBehaviour
 
         if (val < 0)
         {
-            回复_生命(val);
+            回复_生命(-val);
             return;
         }
         伤害显示_生成.生成(val, 类型, Player.position);
@@ -560,7 +561,7 @@ public class 玩家状态 : MonoBehaviour
                     else
                     {
                         玩家道具[ID] += count;
-
+                        验证系统.验证道具(ID, count);
                         被动道具追踪[ID].SendMessage("刷新道具数量", SendMessageOptions.DontRequireReceiver);
                     }
                 }

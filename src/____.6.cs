@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public abstract class 技能基础 : MonoBehaviour
+public abstract class 技能基础 : MonoBehaviour, I技能基础
 {
     [HideInInspector]
     public 技能按钮 技能脚本;

@@ -89,7 +89,7 @@ public class 敌人刷新_生成 : MonoBehaviour
     /// </summary>
     public Vector3[] 计算坐标() //计算中心坐标
     {
-        Vector2 size = 自适应分辨率.摄像机比例;
+        Vector2 size = 自适应分辨率.摄像机比例 * UnityEngine.Camera.main.orthographicSize;
         Vector3[] 生成坐标 = new Vector3[每波数量];
         int at = 0;
         int num = 1;
