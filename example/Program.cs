@@ -1,0 +1,2 @@
+// placeholder, replaced by the example
+public static class Program { public static void Main() { } }
