@@ -129,7 +129,7 @@ public class 下道具 : MonoBehaviour
             return;
         }
 
-        if (道具组[格子ID] != null && 字典.道具.ContainsKey(道具组[格子ID].ID))
+        if (字典.道具.ContainsKey(道具组[格子ID].ID))
         {
             for (int i = 0; i < transform.childCount; i++)
             {
