@@ -187,13 +187,12 @@ namespace UnityEngine
         static Component Create(Type type)
         {
             var ctor = type.GetConstructor(All, null, Type.EmptyTypes, null);
-            if (ctor == null) return (Component)RuntimeHelpers.GetUninitializedObject(type);
-            try { return (Component)ctor.Invoke(null); }
-            catch (TargetInvocationException e)
-            {
-                LogException(e.InnerException);
-                return (Component)RuntimeHelpers.GetUninitializedObject(type);
-            }
+            try { if (ctor != null) return (Component)ctor.Invoke(null); }
+            catch (TargetInvocationException e) { LogException(e.InnerException); }
+            // no parameterless constructor (or it threw): no field initialisers, but enabled like any new component
+            var c = (Component)RuntimeHelpers.GetUninitializedObject(type);
+            if (c is Behaviour b) b.m_Enabled = true;
+            return c;
         }
 
         static bool Runnable(MonoBehaviour b) => b.Alive && b.awoken && b.m_Enabled && b.go.activeInHierarchy;
