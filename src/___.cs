@@ -124,7 +124,7 @@ public class 下道具 : MonoBehaviour
             }
         }
 
-        if (道具组 == null)
+        if (道具组 == null || 道具组[格子ID] == null)
         {
             return;
         }

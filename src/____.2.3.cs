@@ -55,7 +55,7 @@ public class 数据载入 : MonoBehaviour
         {
             建筑列表[i].存_区块建筑数据();
             // The progress bar fills only up to 90% here.
-            进度条.fillAmount = (float)i / 建筑列表.Count * 0.9f;
+            进度条.fillAmount = (float)(i + 1) / 建筑列表.Count * 0.9f;
         }
         加载中 = false;
     }

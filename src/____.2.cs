@@ -167,9 +167,7 @@ public class 属性加成类
 
     float 计算生命回复率()
     {
-        // These two fields are multiplied without the 0.01 scaling used by the other percent
-        // fields.
-        return (1 + 生命回复率_百分百) * (1 + 生命回复率_总百分百);
+        return (1 + 生命回复率_百分百 * 0.01f) * (1 + 生命回复率_总百分百 * 0.01f);
     }
 
     float 计算攻击速度()

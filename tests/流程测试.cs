@@ -114,7 +114,7 @@ public class 流程测试 : 场景
         步();
         var 数据 = 区块建筑生成.区块建筑数据["区域A/区块1"];
         Assert.Equal(new[] { "塔", "墙" }, 数据.Select(d => d.名称));
-        Assert.Equal((V(3, 4), 0.45f), (数据[0].位置, 条.fillAmount));
+        Assert.Equal((V(3, 4), 0.9f), (数据[0].位置, 条.fillAmount));
         Assert.Empty(SceneManager.Requests); // the server has not answered yet
         帧(1);
         Assert.Equal((true, "0.5"), (游戏设置.连接状态, 游戏设置.最新版本));

@@ -1,24 +1,20 @@
-using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
 public class 玩家测试 : 场景
 {
-    // Stands for the item objects (创建道具) and the bullets (设置子弹伤害) the prefabs would hold.
+    // Stands for the bullets (设置子弹伤害) the turret prefabs would hold.
     public class 测试件 : MonoBehaviour
     {
-        public static List<int> 创建 = new List<int>();
         public int 伤害;
-        void 创建道具(int ID) => 创建.Add(ID);
         void 设置子弹伤害(伤害参数类 值) => 伤害 = 值.伤害;
     }
 
     GameObject 玩;
     Transform 栏, 掉落物;
     玩家属性 属性;
-
-    public 玩家测试() => 测试件.创建.Clear();
 
     static void 件<T>(string 路径, params object[] 字段值) where T : Component => Resources.Register(路径, 加<T>(new GameObject(路径), 字段值));
 
@@ -44,8 +40,7 @@ public class 玩家测试 : 场景
         加<测试件>(弹); EngineHost.Prefab(弹);
         foreach (int ID in new[] { 1011, 1012, 1021 }) 件<炮台基础>("物体/道具/" + ID, "子弹", 弹.transform);
         件<芯片_自动化升级>("物体/道具/4011", "参数", 芯片 ?? new 芯片强化参数());
-        件<测试件>("物体/道具/3011");
-        件<测试件>("物体/道具/2011");
+        foreach (int ID in new[] { 2011, 3011, 3021 }) Resources.Register("物体/道具/" + ID, 加<道具基础>(物体(ID.ToString(), 标签: "道具")));
         EngineHost.Step();
     }
 
@@ -73,6 +68,8 @@ public class 玩家测试 : 场景
 
     string 栏位(int i) => 栏.GetChild(i).name;
 
+    static int 道具件数(int ID) => GameObject.FindGameObjectsWithTag("道具").Count(g => g.name == ID + "(Clone)");
+
     [Fact]
     public void 工作3_血包()
     {
@@ -95,6 +92,8 @@ public class 玩家测试 : 场景
         帧(0.1f);
         Assert.Equal("1011", 栏位(0));
         Assert.Equal("Lv.1", 栏.GetChild(0).Find("Text").GetComponent<Text>().text);
+        栏.GetComponent<下道具>().安装部件(栏.GetChild(1)); // a slot that never held a part selects nothing
+        Assert.Equal(0, 下道具.选中炮台.ID);
         Assert.Equal(0, 掉落物.childCount);
         栏.GetComponent<下道具>().安装部件(栏.GetChild(0));
         Assert.Equal("0", 栏位(0));
@@ -120,10 +119,12 @@ public class 玩家测试 : 场景
         加成.生命_加成_百分百 = 50;
         加成.移动速度_加成_百分百 = 20;
         加成.攻速_百分百 = 50;
+        加成.生命回复率_百分百 = 50;
         帧(1);
         Assert.Equal(300, (int)玩家状态.最大生命);
         Assert.Equal(12f, 玩家状态.移动速度, 3);
         Assert.Equal(1.5f, 玩家状态.攻击速度, 3);
+        Assert.Equal(1.5f, 玩家状态.生命回复率, 3);
         // the next period starts again from the airframe's base
         帧(1);
         Assert.Equal(200, (int)玩家状态.最大生命);
@@ -154,7 +155,11 @@ public class 玩家测试 : 场景
         玩家状态.道具数量变化(2011, 1);
         Assert.Equal(2, (int)玩家状态.玩家武器[1011]);
         Assert.Equal(2, (int)玩家状态.玩家道具[3011]);
-        Assert.Equal(new[] { 3011, 2011 }, 测试件.创建);
+        玩家状态.道具数量变化(2011, 1);
+        Assert.Equal((1, 2), (道具件数(3011), 道具件数(2011)));
+        玩家状态.道具数量变化(3011, -2);
+        EngineHost.Step();
+        Assert.Equal(0, 道具件数(3011));
         Assert.False(游戏设置.黑名单);
     }
 
