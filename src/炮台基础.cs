@@ -37,9 +37,10 @@ public class 炮台基础 : MonoBehaviour
         计时 += Time.deltaTime;
         // 攻击间隔百分百 100 is the set interval; the player's 攻击速度 divides it.
         if (计时 < 攻击间隔 * 参数().攻击间隔百分百 * 0.01f / 玩家状态.攻击速度) return;
-        if (!寻找目标()) return;
+        Transform 目标 = 寻找目标();
+        if (!目标) return;
         计时 = 0;
-        攻击();
+        射击(目标);
     }
 
     /// <summary>
@@ -47,8 +48,12 @@ public class 炮台基础 : MonoBehaviour
     /// </summary>
     public void 攻击()
     {
+        射击(寻找目标());
+    }
+
+    private void 射击(Transform 目标)
+    {
         芯片强化参数 加成 = 参数();
-        Transform 目标 = 寻找目标();
         if (加成.自动寻敌 && 目标)
         {
             transform.eulerAngles = 物体相关处理.计算两物角度(transform, 目标.position);
