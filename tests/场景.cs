@@ -84,4 +84,6 @@ public abstract class 场景 : IDisposable
     }
 
     protected static void 帧(float 秒) => EngineHost.Run(秒);
+
+    protected static Vector3 V(float x, float y) => new Vector3(x, y, 0);
 }

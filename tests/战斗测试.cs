@@ -5,7 +5,6 @@ using Xunit;
 public class 战斗测试 : 场景
 {
     Transform 前, 中, 后;
-    static Vector3 V(float x, float y) => new Vector3(x, y, 0);
 
     // a bullet prefab with stages 前/中/后 (爆: 后 is a blast), fired at the origin and handed its damage
     T 射<T>(伤害参数类 d, bool 爆 = false, params object[] 字段) where T : 子弹属性

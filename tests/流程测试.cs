@@ -15,7 +15,6 @@ public class 流程测试 : 场景
         void 收到() => 次数++;
     }
 
-    static Vector3 V(float x, float y) => new Vector3(x, y, 0);
     static void 步() => EngineHost.Step();
     static Animator 界面(string 名) => 加<Animator>(物体(名));
     static bool 开(Animator a) => a.GetBool("是否打开");

@@ -40,7 +40,7 @@ public class 玩家测试 : 场景
         加<测试件>(弹); EngineHost.Prefab(弹);
         foreach (int ID in new[] { 1011, 1012, 1021 }) 件<炮台基础>("物体/道具/" + ID, "子弹", 弹.transform);
         件<芯片_自动化升级>("物体/道具/4011", "参数", 芯片 ?? new 芯片强化参数());
-        foreach (int ID in new[] { 2011, 3011, 3021 }) Resources.Register("物体/道具/" + ID, 加<道具基础>(物体(ID.ToString(), 标签: "道具")));
+        foreach (int ID in new[] { 2011, 3011, 3021 }) 件<道具基础>("物体/道具/" + ID);
         EngineHost.Step();
     }
 
@@ -68,7 +68,7 @@ public class 玩家测试 : 场景
 
     string 栏位(int i) => 栏.GetChild(i).name;
 
-    static int 道具件数(int ID) => GameObject.FindGameObjectsWithTag("道具").Count(g => g.name == ID + "(Clone)");
+    static int 道具件数(int ID) => GameObject.FindGameObjectsWithTag("Untagged").Count(g => g.name == "物体/道具/" + ID + "(Clone)");
 
     [Fact]
     public void 工作3_血包()
