@@ -179,7 +179,7 @@ public class 下道具 : MonoBehaviour
                 RaycastHit hit;
                 bool 地面处理开启 = true;
                 //射线检测
-                if (Physics.Raycast(射线, out hit, 射线层))
+                if (Physics.Raycast(射线, out hit, Mathf.Infinity, 射线层))
                 {
                     Transform 击中物体 = hit.transform;
                     //如果和武器槽碰撞

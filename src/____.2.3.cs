@@ -31,6 +31,7 @@ public class 数据载入 : MonoBehaviour
     {
         if (区块建筑 == null)
         {
+            加载中 = false;
             return;
         }
         List<区块建筑生成> 建筑列表 = new List<区块建筑生成>();

@@ -81,6 +81,8 @@ public class 近战伤害 : 子弹属性
             default:
                 break;
         }
+        // Invokes outlive deactivation, so the one from an earlier activation is cancelled first.
+        CancelInvoke("清除");
         InvokeRepeating("清除", 0, 0.1f);
     }
     /// <summary>

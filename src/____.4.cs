@@ -82,9 +82,7 @@ public class 子弹飞行 : MonoBehaviour
 
         Vector3 doAngle = 物体相关处理.计算两物角度(自身, 目标坐标);
 
-        // Euler angles are interpolated per component, so crossing the 0/360 boundary can take the
-        // long way round.
-        自身.eulerAngles = Vector3.Lerp(自身.eulerAngles, doAngle, 旋转插值 * Time.deltaTime * 游戏设置.标准帧率);
+        自身.rotation = Quaternion.Lerp(自身.rotation, Quaternion.Euler(doAngle), 旋转插值 * Time.deltaTime * 游戏设置.标准帧率);
 
         移动_平移(移动速度);
     }
@@ -93,10 +91,9 @@ public class 子弹飞行 : MonoBehaviour
         if (Vector3.Distance(自身.position, 目标坐标) > 最小距离)
         {
             Vector3 doAngle = 物体相关处理.计算两物角度(自身, 目标坐标);
-            自身.eulerAngles = Vector3.Lerp(自身.eulerAngles, doAngle, 旋转插值 * Time.deltaTime * 游戏设置.标准帧率);
-            // 速度 is not updated, so each frame lerps from the same base speed and does not build
-            // up speed over time.
-            移动_平移(Mathf.Lerp(速度,最大速度, 速度插值 * Time.deltaTime * 游戏设置.标准帧率));
+            自身.rotation = Quaternion.Lerp(自身.rotation, Quaternion.Euler(doAngle), 旋转插值 * Time.deltaTime * 游戏设置.标准帧率);
+            速度 = Mathf.Lerp(速度,最大速度, 速度插值 * Time.deltaTime * 游戏设置.标准帧率);
+            移动_平移(速度);
             return false;
         }
         else

@@ -51,7 +51,7 @@ public class 玩家属性 : MonoBehaviour
         {
             if (道具组[i] == null || 道具组[i].ID == 0)
             {
-                道具组[i] = new 炮台属性类(ID, 0);
+                道具组[i] = new 炮台属性类(ID, item.等级);
                 开启背包空格 = true;
                 break;
             }

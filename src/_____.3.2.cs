@@ -99,16 +99,20 @@ public class 子弹_普通 : 子弹属性
     }
     public void 阶段_后()
     {
-        中.transform.gameObject.SetActive(false);
-        后.transform.gameObject.SetActive(true);
-        // 后 is detached first, because 中 and the bullet itself are destroyed right after.
-        后.SetParent(null);
-
-        // This guarantees the detached hit effect is removed eventually, without ending up with
-        // two of the component.
-        if (!后.GetComponent<自动销毁>())
+        if (中 != null)
+            中.transform.gameObject.SetActive(false);
+        if (后 != null)
         {
-            后.gameObject.AddComponent<自动销毁>();
+            后.transform.gameObject.SetActive(true);
+            // 后 is detached first, because 中 and the bullet itself are destroyed right after.
+            后.SetParent(null);
+
+            // This guarantees the detached hit effect is removed eventually, without ending up with
+            // two of the component.
+            if (!后.GetComponent<自动销毁>())
+            {
+                后.gameObject.AddComponent<自动销毁>();
+            }
         }
 
         transform.GetComponent<Collider>().enabled = false;

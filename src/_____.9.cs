@@ -52,7 +52,7 @@ public class 敌人死亡后 : MonoBehaviour
     {
         if (实例化物体.物体)
         {
-            Instantiate(实例化物体.物体, 实例化物体.坐标参照.position, new Quaternion(0, 0, 0, 0));
+            Instantiate(实例化物体.物体, 实例化物体.坐标参照.position, Quaternion.identity);
         }
         for (int i = 0; i < 激活物体.物体.Length; i++)
         {

@@ -44,8 +44,12 @@ public class 敌人刷新_生成 : MonoBehaviour
     }
     public 敌人刷新_生成()
     {
-        cam = UnityEngine.Camera.main.transform;
         刷新方式 = 敌人刷新方式.随机位置;
+    }
+    // As a component, the scene is looked up in Awake: the engine allows no lookups in its constructor.
+    private void Awake()
+    {
+        cam = UnityEngine.Camera.main.transform;
         敌人组 = GameObject.Find("敌人组").transform;
     }
     public void 开启持续刷怪()
@@ -135,7 +139,7 @@ public class 敌人刷新_生成 : MonoBehaviour
         Vector3[] 生成坐标 = 计算坐标();
         for (int i = 0; i < 生成坐标.Length; i++)
         {
-            Transform _刷新敌人 = (Transform)Instantiate(敌人, 生成坐标[i], new Quaternion(0, 0, 0, 0));
+            Transform _刷新敌人 = (Transform)Instantiate(敌人, 生成坐标[i], Quaternion.identity);
             _刷新敌人.SetParent(敌人组);
             // The gap between spawns is 0.1 s, varied by ±10%.
             yield return new WaitForSeconds(0.1f * (1 + UnityEngine.Random.Range(-0.1f, 0.1f)));
@@ -145,26 +149,25 @@ public class 敌人刷新_生成 : MonoBehaviour
     public IEnumerator I刷怪一轮次()
     {
         // A count of 0 or less is turned into -1, so the loop below never reaches 0 and runs until
-        // it is stopped.
-        if (刷新次数 <= 0)
+        // it is stopped. The count is copied, so a later run has the same number of waves.
+        int 次数 = 刷新次数;
+        if (次数 <= 0)
         {
-            刷新次数 = -1;
+            次数 = -1;
         }
-        while (刷新次数 != 0)
+        while (次数 != 0)
         {
             Vector3[] 生成坐标 = 计算坐标();
             for (int i = 0; i < 生成坐标.Length; i++)
             {
-                Transform _刷新敌人 = (Transform)Instantiate(敌人, 生成坐标[i], new Quaternion(0, 0, 0, 0));
+                Transform _刷新敌人 = (Transform)Instantiate(敌人, 生成坐标[i], Quaternion.identity);
                 _刷新敌人.SetParent(敌人组);
                 _刷新敌人.gameObject.SetActive(true);
                 yield return new WaitForSeconds(0.1f * (1 + UnityEngine.Random.Range(-0.1f, 0.1f)));
             }
-            刷新次数 -= 1;
-            // The wait between waves is 1 + 刷新频率 * (1 + r), where r is in ±0.3*刷新频率. For 刷新频率 10
-            // that is 1 + 10*(1 ± 3), which can be negative; WaitForSeconds then returns on the
-            // next frame.
-            yield return new WaitForSeconds(1 + (刷新频率) * (1 + UnityEngine.Random.Range(-刷新频率 * 0.3f, 刷新频率 * 0.3f)));
+            次数 -= 1;
+            // The wait between waves is 1 + 刷新频率 * (1 + r), where r is in ±0.3.
+            yield return new WaitForSeconds(1 + (刷新频率) * (1 + UnityEngine.Random.Range(-0.3f, 0.3f)));
         }
         yield return null;
     }
@@ -179,7 +182,7 @@ public class 敌人刷新_生成 : MonoBehaviour
         Vector3[] 生成坐标 = 计算坐标();
         for (int i = 0; i < 数量; i++)
         {
-            Transform _刷新敌人 = (Transform)Instantiate(item, 生成坐标[i], new Quaternion(0, 0, 0, 0));
+            Transform _刷新敌人 = (Transform)Instantiate(item, 生成坐标[i], Quaternion.identity);
             _刷新敌人.SetParent(敌人组);
             _刷新敌人.gameObject.SetActive(true);
             yield return new WaitForSeconds(0.1f * (1 + UnityEngine.Random.Range(-0.1f, 0.1f)));
@@ -193,12 +196,12 @@ public class 敌人刷新_生成 : MonoBehaviour
             Vector3[] 生成坐标 = 计算坐标();
             for (int i = 0; i < 生成坐标.Length; i++)
             {
-                Transform _刷新敌人 = (Transform)Instantiate(敌人, 生成坐标[i], new Quaternion(0, 0, 0, 0));
+                Transform _刷新敌人 = (Transform)Instantiate(敌人, 生成坐标[i], Quaternion.identity);
                 _刷新敌人.SetParent(敌人组);
                 _刷新敌人.gameObject.SetActive(true);
                 yield return new WaitForSeconds(0.1f * (1 + UnityEngine.Random.Range(-0.1f, 0.1f)));
             }
-            yield return new WaitForSeconds(1 + (刷新频率) * (1 + UnityEngine.Random.Range(-刷新频率 * 0.3f, 刷新频率 * 0.3f)));
+            yield return new WaitForSeconds(1 + (刷新频率) * (1 + UnityEngine.Random.Range(-0.3f, 0.3f)));
         }
     }
 }

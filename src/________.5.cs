@@ -124,14 +124,18 @@ public class 子弹基础_前中后 : 子弹属性
 
     public void 阶段_后()
     {
-        中.transform.gameObject.SetActive(false);
+        if (中 != null)
+            中.transform.gameObject.SetActive(false);
 
-        后.transform.gameObject.SetActive(true);
+        if (后 != null)
+        {
+            后.transform.gameObject.SetActive(true);
 
-        // 后 is detached and given 自动销毁, so it stays after the bullet is gone.
-        后.SetParent(null);
+            // 后 is detached and given 自动销毁, so it stays after the bullet is gone.
+            后.SetParent(null);
 
-        if (!后.GetComponent<自动销毁>()) 后.gameObject.AddComponent<自动销毁>();
+            if (!后.GetComponent<自动销毁>()) 后.gameObject.AddComponent<自动销毁>();
+        }
 
 
         // Destroy takes effect at the end of the frame, so the collider is switched off first to

@@ -85,9 +85,10 @@ public class 子弹_光弹_等级提升 : 子弹属性
     }
     private void 阶段_后()
     {
-        // This assumes 中 and 后 both exist. A prefab missing either one throws an exception here.
-        中.transform.gameObject.SetActive(false);
-        后.transform.gameObject.SetActive(true);
+        if (中 != null)
+            中.transform.gameObject.SetActive(false);
+        if (后 != null)
+            后.transform.gameObject.SetActive(true);
         // The collider is disabled so no further hits register during the 2-second effect before
         // destruction.
         transform.GetComponent<Collider>().enabled = false;

@@ -124,6 +124,7 @@ namespace UnityEngine
         public void Invoke(string methodName, float time) => EngineHost.AddInvoke(this, methodName, time, -1f);
         public void InvokeRepeating(string methodName, float time, float repeatRate) =>
             EngineHost.AddInvoke(this, methodName, time, repeatRate);
+        public void CancelInvoke(string methodName) => EngineHost.CancelInvoke(this, methodName);
 
         // runs the routine up to its first yield before returning
         public Coroutine StartCoroutine(IEnumerator routine) => EngineHost.StartCoroutine(this, routine);
@@ -152,6 +153,7 @@ namespace UnityEngine
         public Transform transform => tr;
         public GameObject gameObject => this;
         public string tag { get => tagField; set => tagField = value; }
+        public int layer { get; set; }
 
         public bool activeSelf => activeSelfField;
         public bool activeInHierarchy
@@ -216,6 +218,7 @@ namespace UnityEngine
         // active objects only; "a/b" walks down from an object named a
         public static GameObject Find(string name)
         {
+            EngineHost.NotInConstructor("GameObject.Find");
             if (name == null) return null;
             bool rootOnly = name.StartsWith("/");
             var parts = name.Trim('/').Split('/');

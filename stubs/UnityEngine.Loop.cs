@@ -187,12 +187,20 @@ namespace UnityEngine
         static Component Create(Type type)
         {
             var ctor = type.GetConstructor(All, null, Type.EmptyTypes, null);
-            try { if (ctor != null) return (Component)ctor.Invoke(null); }
+            try { constructing = true; if (ctor != null) return (Component)ctor.Invoke(null); }
             catch (TargetInvocationException e) { LogException(e.InnerException); }
+            finally { constructing = false; }
             // no parameterless constructor (or it threw): no field initialisers, but enabled like any new component
             var c = (Component)RuntimeHelpers.GetUninitializedObject(type);
             if (c is Behaviour b) b.m_Enabled = true;
             return c;
+        }
+
+        // the engine refuses scene lookups from a constructor it runs itself
+        static bool constructing;
+        internal static void NotInConstructor(string what)
+        {
+            if (constructing) throw new InvalidOperationException(what + " may not be called from a component's constructor; call it in Awake or Start.");
         }
 
         static bool Runnable(MonoBehaviour b) => b.Alive && b.awoken && b.m_Enabled && b.go.activeInHierarchy;
@@ -359,6 +367,7 @@ namespace UnityEngine
         {
             var g = new GameObject(src.objName, false);
             g.tagField = src.tagField;
+            g.layer = src.layer;
             g.activeSelfField = src.activeSelfField;
             var st = src.transform; var t = g.transform;
             t.lp = st.lp; t.lr = st.lr; t.ls = st.ls;
@@ -620,6 +629,9 @@ namespace UnityEngine
             }
             invokes.Add(new Invocation { owner = mb, method = target, due = Time.now + Math.Max(0f, time), rate = rate });
         }
+
+        internal static void CancelInvoke(MonoBehaviour mb, string name) =>
+            invokes.RemoveAll(inv => inv.owner == mb && inv.method.Name == name);
 
         // scaled time; a repeating invoke fires at most once a frame and keeps its schedule
         static void RunInvokes()

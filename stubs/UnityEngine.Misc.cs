@@ -163,6 +163,7 @@ namespace UnityEngine
         {
             get
             {
+                EngineHost.NotInConstructor("Camera.main");
                 foreach (var go in EngineHost.SceneObjects())
                 {
                     if (go.tagField != "MainCamera" || !go.activeInHierarchy) continue;
@@ -228,14 +229,15 @@ namespace UnityEngine
     // ---- physics ----
     public static class Physics
     {
-        // nearest enabled collider sphere of an active object hit within maxDistance
-        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance)
+        // nearest enabled collider sphere of an active object on a layer in layerMask hit within maxDistance
+        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance, int layerMask)
         {
             hitInfo = default;
             var d = ray.direction.normalized;
             float best = float.MaxValue; Collider bestC = null;
             foreach (var c in EngineHost.LiveColliders())
             {
+                if ((layerMask & (1 << c.gameObject.layer)) == 0) continue;
                 var oc = ray.origin - c.transform.position;
                 float b = Vector3.Dot(oc, d), cc = Vector3.Dot(oc, oc) - c.radius * c.radius;
                 if (cc <= 0) continue; // starts inside

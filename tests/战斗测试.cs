@@ -105,6 +105,12 @@ public class 战斗测试 : 场景
         Assert.InRange(-a.transform.position.x, 14.5f, 15.5f);
         Assert.Equal(V(0, 3), b.GetComponent<Rigidbody>().velocity);
         Assert.InRange(b.transform.position.y, 1.4f, 1.6f);
+        // homing from 350° toward a point at 10°: the short way round, and the speed builds up
+        var h = 物体("追").transform; h.eulerAngles = new Vector3(0, 0, 350);
+        var 追 = new 子弹飞行(h);
+        for (int i = 0; i < 3; i++) 追.移动_旋转插值_平移加速插值(V(-17.6f, 100), 0.5f, 30, 0.5f, 0.1f);
+        Assert.InRange(h.eulerAngles.z, 5, 10);
+        Assert.InRange(h.position.magnitude, 1.05f, 1.08f); // (15 + 22.5 + 26.25) / 60
     }
 
     [Fact]

@@ -118,6 +118,9 @@ public class 流程测试 : 场景
         帧(1);
         Assert.Equal((true, "0.5"), (游戏设置.连接状态, 游戏设置.最新版本));
         Assert.Equal(new[] { "1" }, SceneManager.Requests);
+        加<数据载入>(物体("载入2")); // with no buildings it goes straight on
+        步();
+        Assert.Equal(new[] { "1", "1" }, SceneManager.Requests);
     }
 
     [Fact]
@@ -304,21 +307,27 @@ public class 流程测试 : 场景
         Assert.Equal(1, 组.childCount);
         帧(1);
         Assert.Equal(new[] { V(9, 0), V(8, 1), V(8.5f, 1) }, 位置(组));
+        // as a component it finds the camera and 敌人组 once awake
+        var 刷 = 加<敌人刷新_生成>(物体("刷")); 步();
+        刷.StartCoroutine(刷.I刷怪一波_随机(敌, 1));
+        Assert.Equal(4, 组.childCount);
     }
 
     [Fact]
     public void 工作39_触发区持续刷怪()
     {
         var (p, 组, 敌, 区) = 刷怪场景();
-        加<敌人刷新_条件>(区, "方式", "持续", "随机", new[] { new 随机刷新参数 { 敌人 = 敌, 刷新频率 = 1 } });
+        加<敌人刷新_条件>(区, "方式", "持续", "随机", new[] { new 随机刷新参数 { 敌人 = 敌, 刷新频率 = 10 } });
         帧(3);
         Assert.Equal(0, 组.childCount);
         p.position = 区.transform.position; 步();
         Assert.Equal(1, 组.childCount);
-        帧(2.5f); // next wave after 0.1 + 1 + 1·(1 ± 0.3) s
+        帧(8); // next wave after 0.1 + 1 + 10·(1 ± 0.3) s
+        Assert.Equal(1, 组.childCount);
+        帧(6.2f);
         Assert.Equal(2, 组.childCount);
         p.position = Vector3.zero; // leaving stops it
-        帧(5);
+        帧(15);
         Assert.Equal(2, 组.childCount);
         // top or right edge of the view + 2, then -1 in x (formation)
         Assert.All(位置(组), e => Assert.True(Mathf.Abs(e.y - 17) < 1e-3f || Mathf.Abs(e.x - (1920f / 1080 * 5 + 1)) < 1e-3f));
@@ -329,12 +338,17 @@ public class 流程测试 : 场景
     {
         var (p, 组, 敌, 区) = 刷怪场景();
         var 点 = 物体("点").transform;
-        加<敌人刷新_条件>(区, "固定", new[] { new 固定点刷新参数 { 敌人 = 敌, 参考坐标 = 点, 波次 = 2, 刷新频率 = 1 } });
+        加<敌人刷新_条件>(区, "固定", new[] { new 固定点刷新参数 { 敌人 = 敌, 参考坐标 = 点, 波次 = 2, 刷新频率 = 10 } });
         步();
         p.position = 区.transform.position; 步();
         点.position = V(0, 5); // the next wave follows its point
         帧(8);
+        Assert.Equal(1, 组.childCount);
+        帧(6.2f);
         Assert.Equal(new[] { V(-1, 0), V(-1, 5) }, 位置(组));
+        区.GetComponent<敌人刷新_条件>().刷怪(); // a second run has two waves again
+        帧(30);
+        Assert.Equal(4, 组.childCount);
         p.position = Vector3.zero; 步();
         帧(0.2f);
         Assert.True(区 == null);

@@ -47,6 +47,7 @@ public class 玩家测试 : 场景
     武器槽 槽(Vector3 位置, 部位类型 部位)
     {
         GameObject g = 物体("槽", 位置, "武器槽");
+        g.layer = 3; // in 玩家属性's 射线层 10
         加<Collider>(g);
         return 加<武器槽>(g, "部位", 部位);
     }
@@ -87,7 +88,8 @@ public class 玩家测试 : 场景
     public void 工作4_配件栏()
     {
         装配();
-        武器槽 主 = 槽(new Vector3(3, 2, 0), 部位类型.主炮);
+        武器槽 主 = 槽(new Vector3(3, 2, 5), 部位类型.主炮); // 15 from the camera
+        加<Collider>(物体("挡", new Vector3(3, 2, 2))); // in front, on a layer the click ignores
         物品掉落.掉落物品(1011, Vector3.zero, 0);
         帧(0.1f);
         Assert.Equal("1011", 栏位(0));
@@ -204,8 +206,9 @@ public class 玩家测试 : 场景
     public void 规则_合成与满栏()
     {
         装配();
-        for (int i = 0; i < 9; i++) 属性.获得道具(new 炮台属性类(1011, 0));
+        for (int i = 0; i < 9; i++) 属性.获得道具(new 炮台属性类(1011, 2));
         Assert.Equal(new[] { "1013", "0", "0", "0" }, new[] { 栏位(0), 栏位(1), 栏位(2), 栏位(3) });
+        Assert.Equal(2, 玩家属性.道具组[0].等级); // the level goes on with the merged part
         for (int i = 0; i < 3; i++) Assert.True(属性.获得道具(new 炮台属性类(1013, 0)));
         Assert.False(属性.获得道具(new 炮台属性类(1021, 0)));
         // with the bar full a part's crate stays; a passive item's goes to 玩家状态
