@@ -109,19 +109,23 @@ public class 子弹_导弹 : 子弹属性
     public void 阶段_后()
     {
         
-        中.transform.gameObject.SetActive(false);
-        后.transform.gameObject.SetActive(true);
-        // 后 is detached before the bullet is destroyed below, so the explosion survives it.
-        后.SetParent(null);
-        // The explosion's damage source is this missile and its launcher is the player, whatever
-        // faction fired it. The damage, type and faction carry over.
-        伤害参数类 子伤害参数 = new 伤害参数类(伤害参数.伤害, 伤害参数.类型, transform, 玩家状态.Player, null, 伤害参数.阵营);
-        后.SendMessage("设置子弹伤害", 子伤害参数);
-        // 自动销毁 is added only if it is missing, so the detached explosion is eventually cleaned up
-        // without ending up with two of the component.
-        if (!后.GetComponent<自动销毁>())
+        if (中 != null)
+            中.transform.gameObject.SetActive(false);
+        if (后 != null)
         {
-            后.gameObject.AddComponent<自动销毁>();
+            后.transform.gameObject.SetActive(true);
+            // 后 is detached before the bullet is destroyed below, so the explosion survives it.
+            后.SetParent(null);
+            // The explosion's damage source is this missile and its launcher is the player, whatever
+            // faction fired it. The damage, type and faction carry over.
+            伤害参数类 子伤害参数 = new 伤害参数类(伤害参数.伤害, 伤害参数.类型, transform, 玩家状态.Player, null, 伤害参数.阵营);
+            后.SendMessage("设置子弹伤害", 子伤害参数);
+            // 自动销毁 is added only if it is missing, so the detached explosion is eventually cleaned up
+            // without ending up with two of the component.
+            if (!后.GetComponent<自动销毁>())
+            {
+                后.gameObject.AddComponent<自动销毁>();
+            }
         }
 
         transform.GetComponent<Collider>().enabled = false;

@@ -72,7 +72,8 @@ public class 子弹_黑洞 : 子弹属性
         // The hole stops where it triggers and stays active for 触发后销毁时间 seconds.
         是否移动 = false;
 
-        后.gameObject.SetActive(true);
+        if (后 != null)
+            后.gameObject.SetActive(true);
         Destroy(gameObject, 触发后销毁时间 );      
     }
 }

@@ -72,8 +72,11 @@ public class 子弹_地雷 : 子弹基础_前中后
             已爆炸 = true;
             // 后 is detached so the explosion effect survives the mine being destroyed 0.1 seconds
             // later.
-            后.SetParent(null);
-            后.gameObject.SetActive(true);
+            if (后 != null)
+            {
+                后.SetParent(null);
+                后.gameObject.SetActive(true);
+            }
             Destroy(gameObject, 0.1f);
         }
     }
