@@ -121,7 +121,7 @@ public static class Program
         加<Collider>(玩家);
         加<Rigidbody>(玩家, "isKinematic", true);
         GameObject 槽 = 物体("武器槽", 玩家.transform, 0, 0.6f, "武器槽");
-        槽.layer = 3; // 玩家属性的射线层 10 = 层 1 和 3
+        槽.layer = 3; // 下道具的射线层 10 = 层 1 和 3
         加<Collider>(槽, "radius", 0.3f);
         加<Rigidbody>(槽, "isKinematic", true);
         加<武器槽>(槽, "部位", 部位类型.主炮);

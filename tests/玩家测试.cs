@@ -47,7 +47,7 @@ public class 玩家测试 : 场景
     武器槽 槽(Vector3 位置, 部位类型 部位)
     {
         GameObject g = 物体("槽", 位置, "武器槽");
-        g.layer = 3; // in 玩家属性's 射线层 10
+        g.layer = 3; // in 下道具's 射线层 10
         加<Collider>(g);
         return 加<武器槽>(g, "部位", 部位);
     }
