@@ -10,10 +10,6 @@ public class 下道具 : MonoBehaviour
 
     //玩家身上的武器
     [SerializeField] private Transform 配件实体;
-    /// <summary>
-    /// The mask is passed where Physics.Raycast expects maxDistance, so the cast length is the
-    /// mask's integer value.
-    /// </summary>
     [SerializeField] private LayerMask 射线层 = 10;
     private 玩家属性 属性;
 
@@ -64,9 +60,9 @@ public class 下道具 : MonoBehaviour
     public void 刷新道具(炮台属性类[] 道具组)
     {
         this.道具组 = 道具组;
-        for (int ID = 0; ID < 道具组.Length; ID++)
+        for (int 格子ID = 0; 格子ID < 道具组.Length; 格子ID++)
         {
-            道具刷新(ID, 道具组[ID]);
+            道具刷新(格子ID, 道具组[格子ID]);
         }
 
     }

@@ -100,15 +100,15 @@ public class 子弹属性 : MonoBehaviour
         return false;
     }
 
-    private void 推力计算(Transform item, float 推力)
+    private void 推力计算(Transform 目标, float 推力)
     {
         // A non-zero push needs a Rigidbody on the target.
         if (推力 == 0) return;
         // Pushes the target away from this object. Bullet at (0,0,0), target at (3,0,4), 推力 2:
         // vect is (-0.6,0,-0.8), so (1.2,0,1.6) is added to the velocity.
-        var vect = (transform.position - item.transform.position).normalized;
+        var vect = (transform.position - 目标.transform.position).normalized;
 
-        item.GetComponent<Rigidbody>().velocity += -vect * 推力;
+        目标.GetComponent<Rigidbody>().velocity += -vect * 推力;
     }
     #endregion
 

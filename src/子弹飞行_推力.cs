@@ -24,8 +24,8 @@ public class 子弹飞行_推力 : MonoBehaviour
             rig = transform.GetComponent<Rigidbody>();
             // The launch speed is random between 推力范围.x and .y, applied once after 延迟 seconds
             // along the facing direction.
-            float i = Random.Range(推力范围.x, 推力范围.y);
-            rig.velocity = transform.up * i;
+            float 初速度 = Random.Range(推力范围.x, 推力范围.y);
+            rig.velocity = transform.up * 初速度;
         }
        
     }

@@ -48,10 +48,10 @@ public class 技能_维修站 : 技能基础
     IEnumerator 检测()
     {
         检测范围.enabled = true;
-        var var = Instantiate(技能特效.transform);
-        var.SetParent(transform);
-        var.position = transform.position;
-        var.gameObject.SetActive(true);
+        var 特效 = Instantiate(技能特效.transform);
+        特效.SetParent(transform);
+        特效.position = transform.position;
+        特效.gameObject.SetActive(true);
 
         yield return new WaitForSeconds(0.1f);
         检测范围.enabled = false;

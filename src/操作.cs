@@ -99,7 +99,7 @@ public class 操作 : MonoBehaviour
     {
         // Sign of the lerp factor: +1 accelerating, -2 braking (twice as fast), -1 coasting; the
         // Lerp branches negate it back to positive.
-        float 临时变量 = 0;
+        float 加速系数 = 0;
         switch (操作_模式)
         {
             case 操作模式.经典:
@@ -108,52 +108,52 @@ public class 操作 : MonoBehaviour
             case 操作模式.战机:
                 if (移动方向.y > 0)
                 {
-                    临时变量 = +1;
+                    加速系数 = +1;
                 }
                 else if (移动方向.y < 0)
                 {
-                    临时变量 = -2;
+                    加速系数 = -2;
                 }
                 else
                 {
-                    临时变量 = -1;
+                    加速系数 = -1;
                 }
 
                 if (移动方向.y > 0)
                 {
                     // Throttle adds up to two thirds of 移动速度 on top of a constant one-third
                     // cruise, so top speed equals 移动速度 (1/3 + 2/3).
-                    当前速度 = Mathf.Lerp(当前速度, 玩家状态.移动速度 / 3 * 2, (临时变量 * 0.1f) * Time.deltaTime * 游戏设置.标准帧率);
+                    当前速度 = Mathf.Lerp(当前速度, 玩家状态.移动速度 / 3 * 2, (加速系数 * 0.1f) * Time.deltaTime * 游戏设置.标准帧率);
                 }
                 else
                 {
                     // Braking factor 0.2, coasting 0.1 per standard frame.
-                    当前速度 = Mathf.Lerp(当前速度, 0, (临时变量 * -0.1f) * Time.deltaTime * 游戏设置.标准帧率);
+                    当前速度 = Mathf.Lerp(当前速度, 0, (加速系数 * -0.1f) * Time.deltaTime * 游戏设置.标准帧率);
                 }
                 player.position += player.up * (玩家状态.移动速度 / 3 + 当前速度) * Time.deltaTime * 移动速度倍率;
                 break;
             case 操作模式.战机1:
                 if (移动方向.y > 0)
                 {
-                    临时变量 = +1;
+                    加速系数 = +1;
                 }
                 else if (移动方向.y < 0)
                 {
-                    临时变量 = -2;
+                    加速系数 = -2;
                 }
                 else
                 {
-                    临时变量 = -1;
+                    加速系数 = -1;
                 }
 
                 if (移动方向.y > 0)
                 {
                     // Unlike 战机 there is no cruise speed; the craft stops fully when released.
-                    当前速度 = Mathf.Lerp(当前速度, 玩家状态.移动速度, (临时变量 * 0.1f) * Time.deltaTime * 游戏设置.标准帧率);
+                    当前速度 = Mathf.Lerp(当前速度, 玩家状态.移动速度, (加速系数 * 0.1f) * Time.deltaTime * 游戏设置.标准帧率);
                 }
                 else
                 {
-                    当前速度 = Mathf.Lerp(当前速度, 0, (临时变量 * -0.1f) * Time.deltaTime * 游戏设置.标准帧率);
+                    当前速度 = Mathf.Lerp(当前速度, 0, (加速系数 * -0.1f) * Time.deltaTime * 游戏设置.标准帧率);
                 }
                 player.position += player.up * 当前速度 * Time.deltaTime * 移动速度倍率;
                 break;
@@ -163,20 +163,20 @@ public class 操作 : MonoBehaviour
             case 操作模式.坦克:
                 if (移动方向.y > 0)
                 {
-                    临时变量 = +1;
+                    加速系数 = +1;
                 }
                 else if (移动方向.y < 0)
                 {
-                    临时变量 = -2;
+                    加速系数 = -2;
                 }
                 else
                 {
-                    临时变量 = -1;
+                    加速系数 = -1;
                 }
 
                 if (移动方向.y > 0)
                 {
-                    当前速度 = Mathf.Lerp(当前速度, 玩家状态.移动速度, (临时变量 * 0.02f) * Time.deltaTime * 游戏设置.标准帧率);
+                    当前速度 = Mathf.Lerp(当前速度, 玩家状态.移动速度, (加速系数 * 0.02f) * Time.deltaTime * 游戏设置.标准帧率);
                 }
                 else if (移动方向.y < 0)
                 {
@@ -184,13 +184,13 @@ public class 操作 : MonoBehaviour
                     // -移动速度.
                     if (当前速度 > -玩家状态.移动速度)
                     {
-                        当前速度 += (临时变量 * 0.02f) * Time.deltaTime * 游戏设置.标准帧率;
+                        当前速度 += (加速系数 * 0.02f) * Time.deltaTime * 游戏设置.标准帧率;
                     }
                 }
                 else
                 {
                     // Releasing input eases speed back toward zero from either direction.
-                    当前速度 = Mathf.Lerp(当前速度, 0, (临时变量 * -0.02f) * Time.deltaTime * 游戏设置.标准帧率);
+                    当前速度 = Mathf.Lerp(当前速度, 0, (加速系数 * -0.02f) * Time.deltaTime * 游戏设置.标准帧率);
                 }
                 player.position += player.up * 当前速度 * Time.deltaTime * 移动速度倍率;
                 break;

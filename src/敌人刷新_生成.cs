@@ -95,8 +95,8 @@ public class 敌人刷新_生成 : MonoBehaviour
     {
         Vector2 size = 自适应分辨率.摄像机比例 * UnityEngine.Camera.main.orthographicSize;
         Vector3[] 生成坐标 = new Vector3[每波数量];
-        int at = 0;
-        int num = 1;
+        int 行内序号 = 0;
+        int 当前行 = 1;
         // A reference Transform overrides any position passed in, and is re-read on every wave so
         // the group follows it.
         if (刷新坐标 != null)
@@ -123,14 +123,14 @@ public class 敌人刷新_生成 : MonoBehaviour
         #endregion
         for (int i = 0; i < 每波数量; i++)
         {
-            Vector3 num3 = new Vector3(-num + at * 0.5f, num - 1, 0);
-            at++;
-            if (at == num)
+            Vector3 偏移 = new Vector3(-当前行 + 行内序号 * 0.5f, 当前行 - 1, 0);
+            行内序号++;
+            if (行内序号 == 当前行)
             {
-                num++;
-                at = 0;
+                当前行++;
+                行内序号 = 0;
             }
-            生成坐标[i] = pos + num3;
+            生成坐标[i] = pos + 偏移;
         }
         return 生成坐标;
     }
@@ -139,7 +139,7 @@ public class 敌人刷新_生成 : MonoBehaviour
         Vector3[] 生成坐标 = 计算坐标();
         for (int i = 0; i < 生成坐标.Length; i++)
         {
-            Transform _刷新敌人 = (Transform)Instantiate(敌人, 生成坐标[i], Quaternion.identity);
+            Transform _刷新敌人 = Instantiate(敌人, 生成坐标[i], Quaternion.identity);
             _刷新敌人.SetParent(敌人组);
             // The gap between spawns is 0.1 s, varied by ±10%.
             yield return new WaitForSeconds(0.1f * (1 + UnityEngine.Random.Range(-0.1f, 0.1f)));
@@ -160,7 +160,7 @@ public class 敌人刷新_生成 : MonoBehaviour
             Vector3[] 生成坐标 = 计算坐标();
             for (int i = 0; i < 生成坐标.Length; i++)
             {
-                Transform _刷新敌人 = (Transform)Instantiate(敌人, 生成坐标[i], Quaternion.identity);
+                Transform _刷新敌人 = Instantiate(敌人, 生成坐标[i], Quaternion.identity);
                 _刷新敌人.SetParent(敌人组);
                 _刷新敌人.gameObject.SetActive(true);
                 yield return new WaitForSeconds(0.1f * (1 + UnityEngine.Random.Range(-0.1f, 0.1f)));
@@ -182,7 +182,7 @@ public class 敌人刷新_生成 : MonoBehaviour
         Vector3[] 生成坐标 = 计算坐标();
         for (int i = 0; i < 数量; i++)
         {
-            Transform _刷新敌人 = (Transform)Instantiate(item, 生成坐标[i], Quaternion.identity);
+            Transform _刷新敌人 = Instantiate(item, 生成坐标[i], Quaternion.identity);
             _刷新敌人.SetParent(敌人组);
             _刷新敌人.gameObject.SetActive(true);
             yield return new WaitForSeconds(0.1f * (1 + UnityEngine.Random.Range(-0.1f, 0.1f)));
@@ -196,7 +196,7 @@ public class 敌人刷新_生成 : MonoBehaviour
             Vector3[] 生成坐标 = 计算坐标();
             for (int i = 0; i < 生成坐标.Length; i++)
             {
-                Transform _刷新敌人 = (Transform)Instantiate(敌人, 生成坐标[i], Quaternion.identity);
+                Transform _刷新敌人 = Instantiate(敌人, 生成坐标[i], Quaternion.identity);
                 _刷新敌人.SetParent(敌人组);
                 _刷新敌人.gameObject.SetActive(true);
                 yield return new WaitForSeconds(0.1f * (1 + UnityEngine.Random.Range(-0.1f, 0.1f)));

@@ -18,8 +18,8 @@ public class 玩家属性 : MonoBehaviour
         //开启背包空格升级
         bool 开启背包空格 = false;
 
-        int id = 1;
-        List<int> ii = new List<int>();
+        int 相同数量 = 1;
+        List<int> 相同槽位 = new List<int>();
         // Counts slots already holding this ID; once the count plus the new item reaches the 数量
         // set in 配件升级, those slots are cleared and the merged result is added recursively.
         for (int i = 0; i < 道具组.Length; i++)
@@ -28,16 +28,16 @@ public class 玩家属性 : MonoBehaviour
             {
                 if (道具组[i].ID == ID)
                 {
-                    id++;
-                    ii.Add(i);
+                    相同数量++;
+                    相同槽位.Add(i);
                 }
                 if (字典.配件升级.ContainsKey(ID))
                 {
-                    if (ii.Count >= 字典.配件升级[ID].数量 - 1)
+                    if (相同槽位.Count >= 字典.配件升级[ID].数量 - 1)
                     {
-                        for (int k = 0; k < ii.Count; k++)
+                        for (int k = 0; k < 相同槽位.Count; k++)
                         {
-                            道具组[ii[k]] = new 炮台属性类(0, 0);
+                            道具组[相同槽位[k]] = new 炮台属性类(0, 0);
                         }
                         // Post-increment passes the current 等级 to the new part.
                         获得道具(new 炮台属性类(字典.配件升级[ID].合成ID, item.等级++));

@@ -28,13 +28,13 @@ public class 碰撞判定后 : 子弹属性
         if (启用)
         {
             // This depends on 判断攻击's Transform result, which is null when the hit fails.
-            Transform trans = 判断攻击(other.transform);
-            if (trans != null) 处理(trans);
+            Transform 目标 = 判断攻击(other.transform);
+            if (目标 != null) 处理(目标);
         }
     }
-    private void 处理(Transform item)
+    private void 处理(Transform 目标)
     {
-        if (item == null) return;
+        if (目标 == null) return;
         Vector3 pos = Vector3.zero;
         switch (生成位置)
         {
@@ -45,7 +45,7 @@ public class 碰撞判定后 : 子弹属性
             case 生成位置类型.在碰撞点生成:
                 // "Collision point" here means the position of the other object, not the actual
                 // contact point.
-                pos = item.position;
+                pos = 目标.position;
                 break;
         }
         switch (生成方式)
