@@ -23,7 +23,7 @@ public class 子弹_光弹_等级提升 : 子弹属性
         transform.SendMessage("阶段_前", SendMessageOptions.DontRequireReceiver);
         // This is integer division, so the speed only grows at difficulty 10 or above. Difficulty
         // 9 gives a factor of 1, and difficulty 10 gives 2.
-        移速 *= 1 + (int)玩家状态.困难等级 / 10;
+        移速 *= 1 + 玩家状态.困难等级 / 10;
         Destroy(gameObject, 飞行时间);
     }
 

@@ -61,15 +61,11 @@ public class 子弹_追踪火箭 : 子弹属性
     {
         if (目标)
         {
-            if (目标)
-            {
-                Vector3 direction = (目标.position - transform.position).normalized;
-                // The rocket turns 10% of the way toward the target per frame at the standard
-                // rate, with Z removed so it stays in the XY plane.
-                transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.FromToRotation(Vector3.up, direction - new Vector3(0, 0, direction.z)), 0.1f * Time.deltaTime * 游戏设置.标准帧率);
-            }
+            Vector3 direction = (目标.position - transform.position).normalized;
+            // The rocket turns 10% of the way toward the target per frame at the standard
+            // rate, with Z removed so it stays in the XY plane.
+            transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.FromToRotation(Vector3.up, direction - new Vector3(0, 0, direction.z)), 0.1f * Time.deltaTime * 游戏设置.标准帧率);
         }
-        else return;
 
 
 

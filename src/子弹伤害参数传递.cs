@@ -12,8 +12,7 @@ public class 子弹伤害参数传递 : MonoBehaviour
     public void 设置子弹伤害(伤害参数类 伤害参数)
     {
         this.伤害参数 = 伤害参数;
-        阵营 阵营 = 伤害参数.阵营;
-        switch (阵营)
+        switch (伤害参数.阵营)
         {
             case 阵营.玩家:
                 // The tag follows the faction. Any other faction keeps the existing tag.

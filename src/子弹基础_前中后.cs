@@ -31,8 +31,7 @@ public class 子弹基础_前中后 : 子弹属性
         初始化();
         // Random.Range on floats includes both ends. With the default zero range the lifetime is
         // 0, and 阶段_后 follows almost at once.
-        float time =Random.Range(生命周期范围.x, 生命周期范围.y);
-        Invoke("周期结束", time);
+        Invoke("周期结束", Random.Range(生命周期范围.x, 生命周期范围.y));
     }
     void 周期结束()
     {

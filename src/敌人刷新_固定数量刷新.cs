@@ -70,9 +70,8 @@ public class 敌人刷新_固定数量刷新 : MonoBehaviour
         {
             生成点 = 玩家状态.Player.position - cameraBorderSize;
         }
-        Transform _刷新敌人 = (Transform)Instantiate(怪物, 生成点, Quaternion.identity);
-        Transform _敌人组 = GameObject.Find("敌人组").transform;
-        _刷新敌人.SetParent(_敌人组);
+        Transform _刷新敌人 = Instantiate(怪物, 生成点, Quaternion.identity);
+        _刷新敌人.SetParent(GameObject.Find("敌人组").transform);
         return _刷新敌人;
     }
     IEnumerator 刷怪()
@@ -117,7 +116,7 @@ public class 敌人刷新_固定数量刷新 : MonoBehaviour
                     生成点 = 固定刷新位置[Random.Range(0, 固定刷新位置.Length)].position;
                 }
                 #endregion
-                Transform _刷新敌人 = (Transform)Instantiate(内容[i].刷新目标, 生成点, Quaternion.identity);
+                Transform _刷新敌人 = Instantiate(内容[i].刷新目标, 生成点, Quaternion.identity);
                 _刷新敌人.SetParent(敌人组);
                 // Each spawn waits 时间内刷完 / 总数 seconds; with a 30 s window and 15 enemies that is 2
                 // s apart. If 总数 is 0 the loops never run, so the division is never reached.

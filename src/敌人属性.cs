@@ -154,7 +154,7 @@ public class 敌人属性 : MonoBehaviour
         }
         for (int i = 0; i < val; i++)
         {
-            ((Transform)Instantiate(Resources.Load(掉落材料) as Transform)).position = transform.position;
+            Instantiate(Resources.Load(掉落材料) as Transform).position = transform.position;
         }
     }
     protected void Start()

@@ -345,7 +345,7 @@ public class 玩家状态 : MonoBehaviour
         {
             // Energy over the cap is turned into materials at 100 per point: 105 of 100 gives 500
             // materials.
-            int 多余能量 = (能量 -= 最大能量);
+            int 多余能量 = 能量 - 最大能量;
             能量 = 最大能量;
             材料变化(多余能量 * 100);
         }
@@ -381,8 +381,7 @@ public class 玩家状态 : MonoBehaviour
                 UI管理.打开死亡界面(死亡界面);
                 死亡界面.GetComponent<提交战绩>().计算成绩();
                 //战绩记录保存
-                个人战绩类 战绩 = new 个人战绩类();
-                战绩.保存_个人战绩();
+                new 个人战绩类().保存_个人战绩();
                 break;
 
             case 游戏模式.无尽梦魇:
@@ -390,8 +389,7 @@ public class 玩家状态 : MonoBehaviour
                 UI管理.打开死亡界面(死亡界面);
                 死亡界面.GetComponent<提交战绩>().计算成绩();
                 //战绩记录保存
-                个人战绩类 战绩2 = new 个人战绩类();
-                战绩2.保存_个人战绩();
+                new 个人战绩类().保存_个人战绩();
                 break;
 
             case 游戏模式.自定义模式:
